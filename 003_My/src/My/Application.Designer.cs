@@ -52,9 +52,9 @@ namespace My {
         }
         
         class ThreadSafeObjectProvider<T> where T: new() {
-            private readonly global::Microsoft.VisualBasic.MyServices.ContextValue<T> m_Context;
+            private readonly global::Microsoft.VisualBasic.MyServices.Internal.ContextValue<T> m_Context;
             public ThreadSafeObjectProvider() {
-                m_Context = new global::Microsoft.VisualBasic.MyServices.ContextValue<T>();
+                m_Context = new global::Microsoft.VisualBasic.MyServices.Internal.ContextValue<T>();
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -64,7 +64,14 @@ namespace My {
             [global::System.Diagnostics.DebuggerHiddenAttribute()]
             public T GetInstance {
                 [global::System.Diagnostics.DebuggerHiddenAttribute()]
-                get;
+                get {
+                    T value = m_Context.Value;
+                    if (value == null) {
+                        value = new T();
+                        m_Context.Value = value;
+                    }
+                    return value;
+                }
             }
         }
     }

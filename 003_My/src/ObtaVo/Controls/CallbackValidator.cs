@@ -134,6 +134,18 @@ namespace ObtaVo.Controls {
         return s.ToString();
     }
 
+    private string _callbackResult;
+
+    void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
+    {
+        _callbackResult = RaiseCallbackEvent(eventArgument);
+    }
+
+    string ICallbackEventHandler.GetCallbackResult()
+    {
+        return _callbackResult;
+    }
+
     private void EmbedScriptCode()
     {
         // Dynamically load the JavaScript from the resource assembly
