@@ -57,7 +57,7 @@ namespace Tests
         [Fact]
         public void UnknownIdIsSkipped()
         {
-            Assert.Equal("|NameRequired:0:*:", Callback("Missing|NameRequired"));
+            Assert.Equal("NameRequired:0:*:", Callback("Missing|NameRequired"));
         }
     }
 }

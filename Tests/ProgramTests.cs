@@ -61,6 +61,7 @@ namespace Tests
             Assert.Contains("new birth of freedom", output);
             Assert.DoesNotContain("nation", output);
             Assert.DoesNotContain("liberty", output);
+            Assert.DoesNotContain("\0", output);
             Assert.EndsWith("Press Enter to exit.", output);
         }
     }

@@ -12,14 +12,14 @@ internal sealed class MySettings : global::System.Configuration.ApplicationSetti
         get {
             if ((m_Value == null)) {
                 System.Threading.Monitor.Enter(m_SyncObject);
-                if ((m_Value == null)) {
-    	            try {
-                            m_Value = new MySettings();
-                        } 
-    	            finally {
-                        System.Threading.Monitor.Exit(m_SyncObject);
+                try {
+                    if ((m_Value == null)) {
+                        m_Value = new MySettings();
                     }
-    	        }
+                }
+                finally {
+                    System.Threading.Monitor.Exit(m_SyncObject);
+                }
             }
             return m_Value;
         }

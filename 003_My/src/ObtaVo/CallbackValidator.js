@@ -1,6 +1,5 @@
 // Client side of ObtaVo.Controls.CallbackValidator. The callback result holds one
-// "clientId:valid:text:tooltip" entry for each validator, joined by "|", with valid "1" or "0";
-// an entry may be empty where an earlier id was not found on the server.
+// "clientId:valid:text:tooltip" entry for each validator found, joined by "|", with valid "1" or "0".
 function CallbackValidator_UpdateUI(result, context) {
     var entries = result.split("|");
     for (var i = 0; i < entries.length; i++) {

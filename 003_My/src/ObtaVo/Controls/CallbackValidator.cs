@@ -126,10 +126,9 @@ namespace ObtaVo.Controls {
                         Interaction.IIf(v.IsValid, "", GetErrorText(v)),
                         Interaction.IIf(v.IsValid, "", GetTooltip(v))
                     );
+                // Counts written entries only, so a skipped id adds no empty entry.
+                cont++;
             }
-            // The counter grows even for skipped ids, so the first written entry gets a leading
-            // "|" when an earlier id was not found.
-            cont++;
         }
         return s.ToString();
     }
