@@ -8,7 +8,7 @@ namespace BeforeFieldInitVB {
         /// int.MaxValue, after int.MaxValue reads. With int.MaxValue here, i++ would wrap to
         /// negative and never end.
         /// </summary>
-        static int iterations = 2147483647 - 1;
+        static int iterations = int.MaxValue - 1;
 
 
         [STAThread]
