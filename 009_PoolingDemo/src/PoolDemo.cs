@@ -168,8 +168,6 @@ namespace PoolingDemo
 			Console.WriteLine(
 				"RunThread " + Thread.CurrentThread.Name );
 
-			ObjectPool pool =
-				ObjectPool.GetInstance();
 			ObjectPool.UseObject useObject =
 				new ObjectPool.UseObject( Process );
 
