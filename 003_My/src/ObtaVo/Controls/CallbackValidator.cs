@@ -49,8 +49,7 @@ namespace ObtaVo.Controls {
         if (ControlStyleCreated)
             Button1.ApplyStyle(this.ControlStyle);
 
-        ICallbackContainer CallbackTarget = this;
-        Button1.OnClientClick = CallbackTarget.GetCallbackScript(Button1, "");
+        Button1.OnClientClick = GetCallbackScript(Button1, "");
 
         // Add child controls to control tree
         Controls.Add(Button1);
@@ -86,7 +85,7 @@ namespace ObtaVo.Controls {
         // Clearing __theFormPostData and calling WebForm_InitCallback gathers the current form
         // values before the callback, so the server validates what the user typed; return false
         // stops the normal postback.
-        string s2 = string.Format(
+        return string.Format(
                 "javascript:{0};{1};{2}; return false;",
                 "__theFormPostData = ''", "WebForm_InitCallback()", 
                 Page.ClientScript.GetCallbackEventReference(
@@ -94,7 +93,6 @@ namespace ObtaVo.Controls {
                         sArgument, 
                         "CallbackValidator_UpdateUI",
                         "null"));
-        return s2;
     }
 
     public string RaiseCallbackEvent(string eventArgument)
@@ -107,15 +105,14 @@ namespace ObtaVo.Controls {
 
         foreach (string clientId in clientIds) {
             // Obtain single validator
-            var ctl = NamingContainer.FindControl(clientId);
             // FindControl returns null for an unknown id and the cast passes null through, so that
             // id is skipped; a control that is not a BaseValidator makes the cast throw.
-            var v = (BaseValidator)ctl;
+            var v = (BaseValidator)NamingContainer.FindControl(clientId);
             if (v != null) {
                 v.Validate();
 
                 if (cont > 0)
-                    s.AppendFormat("|");
+                    s.Append("|");
                 // Each entry is "clientId:valid:text:tooltip", with valid as "1" or "0" and both
                 // texts empty when valid, so a ":" or "|" inside a message breaks the split on the
                 // client.
@@ -168,8 +165,7 @@ namespace ObtaVo.Controls {
 
         // With neither Text nor ErrorMessage set, "*" is shown so a failure is still visible.
         if (string.IsNullOrEmpty(s1) & string.IsNullOrEmpty(s2)) {
-            s = "*";
-            return s;
+            return "*";
         }
 
         if (!string.IsNullOrEmpty(s1))
