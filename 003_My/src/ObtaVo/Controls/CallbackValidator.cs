@@ -160,34 +160,34 @@ namespace ObtaVo.Controls {
     private string GetErrorText(BaseValidator val)
     {
         string s = "";
-        string s1 = val.Text;
-        string s2 = val.ErrorMessage;
+        string text = val.Text;
+        string errorMessage = val.ErrorMessage;
 
         // With neither Text nor ErrorMessage set, "*" is shown so a failure is still visible.
-        if (string.IsNullOrEmpty(s1) & string.IsNullOrEmpty(s2)) {
+        if (string.IsNullOrEmpty(text) & string.IsNullOrEmpty(errorMessage)) {
             return "*";
         }
 
-        if (!string.IsNullOrEmpty(s1))
-            s = s1;
-        else if (!string.IsNullOrEmpty(s2))
-            s = s2;
+        if (!string.IsNullOrEmpty(text))
+            s = text;
+        else if (!string.IsNullOrEmpty(errorMessage))
+            s = errorMessage;
 
         return s;
     }
 
     private string GetTooltip(BaseValidator val)
     {
-        string s1 = val.Text;
-        string s2 = val.ErrorMessage;
+        string text = val.Text;
+        string errorMessage = val.ErrorMessage;
 
         // A tooltip is sent only when Text is shown inline and detailed info is on; otherwise
         // ErrorMessage is already the displayed text.
-        if (string.IsNullOrEmpty(s1) | ! ShowDetailedInfo)
+        if (string.IsNullOrEmpty(text) | ! ShowDetailedInfo)
             return "";
 
-        if (! string.IsNullOrEmpty(s2))
-            return s2;
+        if (! string.IsNullOrEmpty(errorMessage))
+            return errorMessage;
 
         return "";
 
